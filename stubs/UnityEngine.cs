@@ -82,22 +82,26 @@ namespace UnityEngine
 	{
 		public Transform transform { get; internal set; }
 
-		public void StartCoroutine(IEnumerator routine) => Engine.Run(routine);
+		public void StartCoroutine(IEnumerator routine) => Engine.Run(this, routine);
+
+		public void StopAllCoroutines() => Engine.Stop(this);
 	}
 
 	public static class Engine
 	{
 		static readonly List<MonoBehaviour> components = new List<MonoBehaviour>();
 		static readonly List<MonoBehaviour> added = new List<MonoBehaviour>();
-		static readonly List<IEnumerator> coroutines = new List<IEnumerator>();
+		static readonly List<(MonoBehaviour owner, IEnumerator routine)> coroutines = new List<(MonoBehaviour, IEnumerator)>();
 
 		internal static void Add(MonoBehaviour component) => added.Add(component);
 
-		internal static void Run(IEnumerator routine)
+		internal static void Run(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine.MoveNext())
-				coroutines.Add(routine);
+				coroutines.Add((owner, routine));
 		}
+
+		internal static void Stop(MonoBehaviour owner) => coroutines.RemoveAll(running => running.owner == owner);
 
 		// Drops the scene's objects and their coroutines, as loading another scene does.
 		internal static void Clear()
@@ -120,7 +124,7 @@ namespace UnityEngine
 			Send(fresh, "Start");
 			Send(components.ToArray(), "FixedUpdate");
 			Send(components.ToArray(), "LateUpdate");
-			coroutines.RemoveAll(routine => !routine.MoveNext());
+			coroutines.RemoveAll(running => !running.routine.MoveNext());
 		}
 
 		static void Send(MonoBehaviour[] targets, string message)

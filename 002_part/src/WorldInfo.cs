@@ -48,11 +48,13 @@ public class WorldInfo : MonoBehaviour {
         WorldGate = false;
     }
     public void Next()
-    {       StartCoroutine(MoveOverSeconds(MainCamera, cam2.transform.position, 1));
+    {       StopAllCoroutines();
+            StartCoroutine(MoveOverSeconds(MainCamera, cam2.transform.position, 1));
             
     }
     public void Back()
     {
+        StopAllCoroutines();
         StartCoroutine(MoveOverSeconds(MainCamera, cam1.transform.position, 1));
     }
     public IEnumerator MoveOverSpeed(GameObject MainCamera, Vector3 end, float speed)
